@@ -63,8 +63,9 @@ namespace AppServer
 
         string SeenProvider(string operation, string ProviderName, params object[] arguments)
         {
+            string text = Seen(operation, new object[] { ProviderName }.Concat(arguments).ToArray());
             providers.Add(ProviderName);
-            return Seen(operation, new object[] { ProviderName }.Concat(arguments).ToArray());
+            return text;
         }
 
         int Answer(string operation, object[] pDataIn, out object[] pDataOut, out string pStError)
