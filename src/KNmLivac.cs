@@ -108,17 +108,9 @@ namespace KNmLivacBD
             catch (System.TimeoutException ExceptionObj)
             {
                 // TimeoutException does not derive from CommunicationException, so it needs its
-                // own catch. The retry here behaves the same way as the one above.
-                InicializaServer();
-                object result = com.AS_ApplyUpdates(ProviderName, Delta, MaxErrors, out ErrorCount, ref OwnerData);
-                if (result == null)
-                {
-                    return DBNull.Value;
-                }
-                else
-                {
-                    return result;
-                }
+                // own catch. The server may already have applied the delta, so it is not sent
+                // again: the inactivity message is raised instead.
+                throw new System.Runtime.InteropServices.COMException(ExceptionObj.GetType().FullName + Message);
             }
             catch (System.Exception e)
             {
@@ -578,13 +570,9 @@ namespace KNmLivacBD
             }
             catch (System.TimeoutException ExceptionObj)
             {
-                // Timeouts retry exactly like communication failures.
-                InicializaServer();
-                object[] opDataIN3 = (object[])pDataIN;
-                object[] pDataOUTOBJ3;
-                int resultadoOBJ3 = com.EjecutarSQL(opDataIN3, out pDataOUTOBJ3, out pStError);
-                pDataOUT = pDataOUTOBJ3;
-                return resultadoOBJ3;
+                // A timeout does not retry: the server may still be running the statement, so it
+                // is not sent again.
+                throw new System.Runtime.InteropServices.COMException(ExceptionObj.GetType().FullName + "  " + Message);
             }
             catch (System.Exception e)
             {

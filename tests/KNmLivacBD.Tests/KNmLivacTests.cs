@@ -15,6 +15,7 @@ namespace KNmLivacBD.Tests
     public class KNmLivacTests : IDisposable
     {
         const string User = "ana", Password = "secreto";
+        const string Inactivity = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
         readonly int port;
         ServiceHost server;
         readonly KNmLivac livac = new KNmLivac();
@@ -107,6 +108,9 @@ namespace KNmLivacBD.Tests
             midas.AS_Execute("Nomina", "exec", ref executeParams, ref ownerData);
             Assert.Equal("AS_Execute|Nomina|exec|x|o", ownerData);
             Assert.Equal("Empleados,Cargos,Areas,Turnos,Bancos,Nomina", midas.AS_GetProviderNames());
+            // A timed-out apply may have reached the server, so it is not sent again.
+            Restart(Password);
+            Assert.Equal("System.TimeoutException" + Inactivity, Assert.Throws<COMException>(() => midas.AS_ApplyUpdates("Cargos", "delta", 5, out errorCount, ref ownerData)).Message);
         }
 
         [Fact]
@@ -148,6 +152,9 @@ namespace KNmLivacBD.Tests
             Assert.Equal(1, livac.EjecutarSQL(new object[] { "select 1" }, out dataOut, out error));
             Assert.Equal(new object[] { "EjecutarSQL", "select 1" }, dataOut);
             Assert.Equal("", error);
+            // A timed-out statement may still be running on the server, so it is not sent again.
+            Restart(Password);
+            Assert.Equal("System.TimeoutException  " + Inactivity, Assert.Throws<COMException>(() => livac.EjecutarSQL(new object[] { "select 1" }, out dataOut, out error)).Message);
         }
 
         [Fact]
