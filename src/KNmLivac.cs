@@ -61,7 +61,10 @@ namespace KNmLivacBD
             // later.
             g_valueA = valueA;
             g_valueB = valueB;
-            // Each call replaces the channel, and every later call goes through the new one.
+            // Each call replaces the channel, and every later call goes through the new one. The
+            // old channel is aborted so that its connection is not left open.
+            if (com != null)
+                ((System.ServiceModel.IClientChannel)this.com).Abort();
             com = new ServiceWrapper<KNmLivacBD.ServiceReference.IKNmLivacWCF>(valueA, valueB).Channel;
 
         }
