@@ -14,7 +14,7 @@ namespace KNmLivacBD
         /// <summary>
         /// Must be called before any other member, because it creates the channel every call uses.
         /// </summary>
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string host, string port);
         /// <summary>
         /// A return of 1 means the login failed. Transport errors return 0 with the message in the
         /// error text.

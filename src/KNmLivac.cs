@@ -40,7 +40,7 @@ namespace KNmLivacBD
         /// </summary>
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_host, g_port);
             // ProgramLogin returns 0 on communication errors and timeouts, so a reconnect that
             // cannot reach the server does not throw here. The retried call that follows then
             // raises the error.
@@ -49,23 +49,23 @@ namespace KNmLivacBD
                 throw new System.Runtime.InteropServices.COMException(this.g_Txterror);
             }
         }
-        private string g_valueA;
-        private string g_valueB;
+        private string g_host;
+        private string g_port;
 
 
         //**********************************
         //Inicia la conexion al servidor
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string host, string port)
         {
             // Both values are kept so InicializaServer can open a new channel to the same endpoint
             // later.
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_host = host;
+            g_port = port;
             // Each call replaces the channel, and every later call goes through the new one. The
             // old channel is aborted so that its connection is not left open.
             if (com != null)
                 ((System.ServiceModel.IClientChannel)this.com).Abort();
-            com = new ServiceWrapper<KNmLivacBD.ServiceReference.IKNmLivacWCF>(valueA, valueB).Channel;
+            com = new ServiceWrapper<KNmLivacBD.ServiceReference.IKNmLivacWCF>(host, port).Channel;
 
         }
         //************************************
