@@ -136,7 +136,7 @@ namespace KNmLivacBD
             object[] ParamsObj;
             // The service always takes an array. An array is passed as is, and any other value is
             // wrapped as a single element.
-            if (!(Params is System.DBNull) && Params is object[])
+            if (Params is object[])
                 ParamsObj = (object[])Params;
             else
             {
@@ -829,7 +829,7 @@ namespace KNmLivacBD
                 }
                 else
                 {
-                    ((System.ServiceModel.ICommunicationObject)(System.ServiceModel.IClientChannel)this.com).Close();
+                    ((System.ServiceModel.IClientChannel)this.com).Close();
                 }
 
             }
