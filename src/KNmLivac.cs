@@ -368,21 +368,21 @@ namespace KNmLivacBD
         //************************************
         public int Generic(object pDataIN, out object pDataOUT)
         {
-            object[] obj;
+            object[] opDataIN;
             // DBNull is sent as a one-element array holding an empty string. Any other non-array
             // value fails the cast outside the try.
             if (pDataIN is System.DBNull)
             {
-                obj = new object[1];
-                obj[0] = "";
+                opDataIN = new object[1];
+                opDataIN[0] = "";
             }
             else
-                obj = (object[])pDataIN;
+                opDataIN = (object[])pDataIN;
             try
             {
-                object[] pDataOUT2;
-                int resultado = com.Generic(obj, out pDataOUT2);
-                pDataOUT = pDataOUT2;
+                object[] pDataOUTOBJ;
+                int resultado = com.Generic(opDataIN, out pDataOUTOBJ);
+                pDataOUT = pDataOUTOBJ;
                 return resultado;
             }
             catch (System.ServiceModel.FaultException e)
@@ -493,8 +493,7 @@ namespace KNmLivacBD
                 // The cast is inside the try, so a wrong type comes back as a COMException with
                 // the InvalidCastException type name.
                 object[] opDataIN = (object[])pDataIN;
-                int resultadoOBJ = com.GenerarRMT(opDataIN);
-                return resultadoOBJ;
+                return com.GenerarRMT(opDataIN);
             }
             catch (System.ServiceModel.FaultException e)
             {
@@ -565,11 +564,10 @@ namespace KNmLivacBD
                 InicializaServer();
                 // Cast again because the first cast's local is not definitely assigned inside the
                 // catch.
-                object[] opDataIN2 = (object[])pDataIN;
-                object[] pDataOUTOBJ2;
-                int resultadoOBJ2 = com.EjecutarSQL(opDataIN2, out pDataOUTOBJ2, out pStError);
-                pDataOUT = pDataOUTOBJ2;
-                return resultadoOBJ2;
+                opDataIN = (object[])pDataIN;
+                int resultadoOBJ = com.EjecutarSQL(opDataIN, out pDataOUTOBJ, out pStError);
+                pDataOUT = pDataOUTOBJ;
+                return resultadoOBJ;
             }
             catch (System.TimeoutException ExceptionObj)
             {
@@ -641,21 +639,19 @@ namespace KNmLivacBD
             {
                 // Reconnects, logs in again and retries once. The retry is outside the try.
                 InicializaServer();
-                object[] pDataInOBJ2 = (object[])pDataIn;
-                object[] pDataOutOBJ2;
-                int resultadoOBJ2 = com.Progreso(pDataInOBJ2, out pDataOutOBJ2, out pStError);
-                pDataOut = pDataOutOBJ2;
-                return resultadoOBJ2;
+                pDataInOBJ = (object[])pDataIn;
+                int resultadoOBJ = com.Progreso(pDataInOBJ, out pDataOutOBJ, out pStError);
+                pDataOut = pDataOutOBJ;
+                return resultadoOBJ;
             }
             catch (System.TimeoutException ExceptionObj)
             {
                 // Timeouts retry the same way as communication failures.
                 InicializaServer();
-                object[] pDataInOBJ3 = (object[])pDataIn;
-                object[] pDataOutOBJ3;
-                int resultadoOBJ3 = com.Progreso(pDataInOBJ3, out pDataOutOBJ3, out pStError);
-                pDataOut = pDataOutOBJ3;
-                return resultadoOBJ3;
+                pDataInOBJ = (object[])pDataIn;
+                int resultadoOBJ = com.Progreso(pDataInOBJ, out pDataOutOBJ, out pStError);
+                pDataOut = pDataOutOBJ;
+                return resultadoOBJ;
             }
             catch (System.Exception e)
             {
