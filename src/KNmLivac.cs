@@ -92,7 +92,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // After a communication failure, reconnect, log in again and retry once. The retry
                 // runs outside the try, so a second failure reaches the caller as the raw .NET
@@ -155,7 +155,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects and retries once with the same wrapped parameters. The retry is
                 // outside the try.
@@ -164,7 +164,7 @@ namespace KNmLivacBD
                 Params = "";
                 return result;
             }
-            catch (System.TimeoutException ExceptionObj)
+            catch (System.TimeoutException)
             {
                 InicializaServer();
                 object result = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref ParamsObj, ref OwnerData);
@@ -198,7 +198,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Only communication failures reconnect and retry here. A timeout below raises the
                 // inactivity message without retrying.
@@ -226,7 +226,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects and retries once. The retry is outside the try.
                 InicializaServer();
@@ -252,7 +252,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects and retries once. OwnerData keeps whatever the first attempt wrote to
                 // it.
@@ -279,7 +279,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects and retries once, with the same RequestType and Row.
                 InicializaServer();
@@ -557,7 +557,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects, logs in again and runs the same SQL once more. If the first attempt
                 // reached the server before failing, the statement may run twice.
@@ -635,7 +635,7 @@ namespace KNmLivacBD
             {
                 throw new System.Runtime.InteropServices.COMException(e.Message);
             }
-            catch (System.ServiceModel.CommunicationException ExceptionObj)
+            catch (System.ServiceModel.CommunicationException)
             {
                 // Reconnects, logs in again and retries once. The retry is outside the try.
                 InicializaServer();
@@ -644,7 +644,7 @@ namespace KNmLivacBD
                 pDataOut = pDataOutOBJ;
                 return resultadoOBJ;
             }
-            catch (System.TimeoutException ExceptionObj)
+            catch (System.TimeoutException)
             {
                 // Timeouts retry the same way as communication failures.
                 InicializaServer();
